@@ -3,7 +3,7 @@ using UnityEngine;
 public class PinController : MonoBehaviour
 {
     pinGenerator pinGenerator;
-    GameObject pin,target;
+    GameObject generatorObject,target;
     public Vector3 _center = Vector3.zero;
     public Vector3 _axis = Vector3.up;
     public float _period;
@@ -17,8 +17,8 @@ public class PinController : MonoBehaviour
     void Start()
     {
         //PinGeneratorスクリプトの情報を入手
-        pin = GameObject.Find("pinGenerator");
-        this.pinGenerator = pin.GetComponent<pinGenerator>();
+        generatorObject = GameObject.Find("pinGenerator");
+        this.pinGenerator = generatorObject.GetComponent<pinGenerator>();
         rb = GetComponent<Rigidbody2D>();
         target = GameObject.Find("target");
     }
